@@ -54,7 +54,7 @@ while (!Engine.QuitRequested && (command = Console.ReadLine()) != null)
             break;
         case "type":
             Engine.TypeText(arg);
-            Run(1);
+            Run(arg.Length);
             break;
         case "key":
             Engine.Press(Enum.Parse<KeyCode>(arg, true));

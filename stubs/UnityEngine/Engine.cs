@@ -55,6 +55,7 @@ namespace UnityEngine
 
         /// <summary>A click at a screen point (top-left origin) for the next frame: GUI, mouse and touch.</summary>
         public static void Click(float x, float y) => Input.Click(x, y);
+        /// <summary>Text typed one character a frame into the first text field drawn.</summary>
         public static void TypeText(string text) => GUI.typed = text;
         public static void Press(KeyCode key) => Input.key = key;
 

@@ -29,6 +29,8 @@ namespace UnityEngine
         public static readonly List<GUIControl> drawn = new List<GUIControl>();
         internal static Vector2? click;
         internal static string typed;
+        /// <summary>Whether a field took a typed character this frame: one key a frame.</summary>
+        internal static bool typing;
         static readonly Stack<Vector2> groups = new Stack<Vector2>();
         static readonly Regex richText = new Regex("</?(b|i|size|color|material|quad)(=[^>]*)?>");
 
@@ -78,10 +80,11 @@ namespace UnityEngine
 
         public static string TextField(Rect position, string text, int maxLength, GUIStyle style)
         {
-            if (Record("TextField", text, position).enabled && typed != null)
+            if (Record("TextField", text, position).enabled && !string.IsNullOrEmpty(typed) && !typing)
             {
-                text += typed;
-                typed = null;
+                text += typed[0];
+                typed = typed.Substring(1);
+                typing = true;
             }
             return text.Length > maxLength ? text.Substring(0, maxLength) : text;
         }

@@ -55,7 +55,8 @@ namespace UnityEngine
             key = KeyCode.None;
             touches = new Touch[0];
             GUI.click = null;
-            GUI.typed = null;
+            if (!GUI.typing) GUI.typed = null;
+            GUI.typing = false;
         }
     }
 
