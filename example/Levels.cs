@@ -43,8 +43,6 @@ public static class Levels
         menu.onlineScoreSc = Online();
         menu.onlineScore_PlayerClass = Rows<onlineScoresPlayerData>(10);
         menu.buttonPos01 = menu.buttonPos02 = menu.buttonPos03 = menu.buttonPos04 = 550;
-        menu.labelX = 400;
-        menu.labelY = 30;
     }
 
     static void Bombing()
@@ -107,8 +105,6 @@ public static class Levels
         over.onlineCommunicator = communicator;
         // The panel saves the score through HighScore_bombing in either mode.
         over.highScoreScript = score.gameObject.AddComponent<HighScore_bombing>();
-        over.labelX = 400;
-        over.labelY = 30;
         var bot = new GameObject("Flappy") { tag = "Player" };
         bot.transform.position = new Vector3(-1, 0, 0);
         bot.AddComponent<CircleCollider2D>().radius = 0.4f;

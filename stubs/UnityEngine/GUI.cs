@@ -7,8 +7,8 @@ using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter }
+    public enum ScaleMode { StretchToFill, ScaleToFit }
 
     public sealed class GUIControl
     {

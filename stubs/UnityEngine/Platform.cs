@@ -23,8 +23,8 @@ namespace UnityEngine
         public static int width = 546, height = 960;
     }
 
-    public enum KeyCode { None = 0, Return = 13, Escape = 27, Space = 32 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { None = 0, Space = 32 }
+    public enum TouchPhase { Began, Ended }
 
     public struct Touch
     {
