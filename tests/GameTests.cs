@@ -219,6 +219,21 @@ public class GameTests : GameTest
     }
 
     [Fact]
+    public void ALostConnectionAtTheUploadPromptSaysSoAndOkCloses()
+    {
+        using var server = new ScoreServer();
+        Play(url: server.Url);
+        EndWith(4);
+        Engine.Wait(8);
+        Find<onlineScoreController>("onlineScores").hasConnectivity = false;
+        Engine.Step(2);
+        Assert.True(Shows("Cannot connect to master server! Can't upload new score!"));
+        Click("OK");
+        Assert.False(Shows("Cannot connect to master server! Can't upload new score!"));
+        Assert.True(Drawn("RETRY").enabled);
+    }
+
+    [Fact]
     public void GameOverWithoutAServerSavesTheLocalBestAndOffersRetryExitMenu()
     {
         PlayerPrefs.SetInt("0HScore_bombing", 2);
