@@ -30,9 +30,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (var g in scene.ToList()) Kill(g);
-            scene.Clear();
-            coroutines.Clear();
+            ClearScene();
             toDestroy.Clear();
             Logs.Clear();
             pendingLevel = null;
@@ -45,7 +43,6 @@ namespace UnityEngine
             AudioListener.volume = 1;
             QualitySettings.masterTextureLimit = 0;
             PlayerPrefs.Open(null);
-            Physics2D.Reset();
             Input.Clear();
             GUI.drawn.Clear();
         }
@@ -108,12 +105,18 @@ namespace UnityEngine
         {
             string level = pendingLevel;
             pendingLevel = null;
+            ClearScene();
+            if (LevelBuilder == null || !LevelBuilder(level))
+                Debug.LogError("Level '" + level + "' couldn't be loaded because it is not known to the host");
+        }
+
+        /// <summary>Destroys every scene object and stops every coroutine and contact.</summary>
+        static void ClearScene()
+        {
             foreach (var g in scene.ToList()) Kill(g);
             scene.Clear();
             coroutines.Clear();
             Physics2D.Reset();
-            if (LevelBuilder == null || !LevelBuilder(level))
-                Debug.LogError("Level '" + level + "' couldn't be loaded because it is not known to the host");
         }
 
         internal static IEnumerable<GameObject> Live() => scene.Where(g => !g.destroyed).ToList();
