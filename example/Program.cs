@@ -56,9 +56,12 @@ while (!Engine.QuitRequested && (command = Console.ReadLine()) != null)
             Engine.TypeText(arg);
             Run(arg.Length);
             break;
-        case "key":
-            Engine.Press(Enum.Parse<KeyCode>(arg, true));
+        case "key" when Enum.TryParse(arg, true, out KeyCode key):
+            Engine.Press(key);
             Run(1);
+            break;
+        case "key":
+            Console.WriteLine("the stand-in knows no key " + arg);
             break;
         case "show":
             foreach (var c in GUI.drawn.Where(c => c.kind != "DrawTexture" && (c.kind != "Label" || !string.IsNullOrEmpty(c.caption))).GroupBy(c => c.kind + c.caption).Select(g => g.Last()))
