@@ -39,6 +39,7 @@ public static class Levels
         menu.clickSFX = Sound("clickSFX", 0);
         menu.transpBgBlack01 = menu.classicScreenShot = menu.bombingScreenShot = new Texture2D();
         menu.mainMenuEnabled = true;
+        menu.toggleMusic = true;
         menu.loadCommand = "level_Selection";
         menu.onlineScoreSc = Online();
         menu.onlineScore_PlayerClass = Rows<onlineScoresPlayerData>(10);

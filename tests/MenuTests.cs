@@ -56,6 +56,8 @@ public class MenuTests : GameTest
         Click("PLAY");
         Click("BOMBING");
         Assert.Equal("mainGame_bombing", loaded.Last());
+        Assert.Equal(1, PlayerPrefs.GetInt("pref_Music"));
+        Assert.True(Find<AudioSource>("music").enabled);
     }
 
     [Fact]

@@ -255,7 +255,6 @@ public class guiMainMenu : MonoBehaviour
         else
         {
             PlayerPrefs.SetInt("pref_Music", 1);
-            toggleMusic = lastMusicOption;
         }
 		
 		// Any stored name other than GUEST counts as a real name and closes the insert prompt.
