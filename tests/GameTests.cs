@@ -77,6 +77,20 @@ public class GameTests : GameTest
     }
 
     [Fact]
+    public void AfterGameOverARingAddsNothingAndTheTimerStops()
+    {
+        Play();
+        Put(0, 1.5f);
+        Engine.Wait(0.5f);
+        Assert.True(score.gameOver);
+        string time = Find<GUIText>("GUI_TIMER").text;
+        Put(3, 0.5f);
+        Engine.Wait(1.5f);
+        Assert.Equal(0, score.score);
+        Assert.Equal(time, Find<GUIText>("GUI_TIMER").text);
+    }
+
+    [Fact]
     public void MinesComeAtRandomHeightsFasterOnceTheTimerPassesHalfAMinute()
     {
         Play();

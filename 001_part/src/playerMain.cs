@@ -19,6 +19,13 @@ public class playerMain : MonoBehaviour
 	
 	// Update is called once per frame
 	public virtual void  Update (){
+		// Once the game is over the bot is out of play: rings and mines only touch the "Player" tags,
+		// and the timer stops, so YOUR TIME shows how long the game lasted. Classic has no timer.
+		if (scoreMain.gameOver && tag != "Untagged"){
+			tag = "Untagged";
+			GameObject timer = GameObject.Find("GUI_TIMER");
+			if (timer != null) ((guiScore)timer.GetComponent(typeof(guiScore))).countTime = false;
+		}
 		if (scoreMain.gamePaused || scoreMain.gameOver){
 			return;
 		}
