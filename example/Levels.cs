@@ -60,8 +60,7 @@ public static class Levels
         spawner.spawn = spawner.increaseWithTime = true;
         spawner.spawnSpeed01 = spawner.spawnSpeed02 = 0.5f;
         var mine = Mine();
-        // The spawner never picks the last entry.
-        spawner.spawnObj = new[] { mine, mine, mine, Ring("points", 1), Ring("bombExp", 2), Ring("tank", 3), mine };
+        spawner.spawnObj = new[] { mine, mine, mine, Ring("points", 1), Ring("bombExp", 2), Ring("tank", 3) };
     }
 
     static void Classic() => Game("classic");

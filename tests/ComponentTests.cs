@@ -31,9 +31,10 @@ public class ComponentTests : GameTest
         best.AddScore("Bob", 3);
         best.AddScore("Bob", 5);
         Assert.Equal(5, PlayerPrefs.GetInt("0HScore_bombing"));
-        Assert.Equal("Ann", PlayerPrefs.GetString("0HScoreName"));
+        Assert.Equal("Ann", PlayerPrefs.GetString("0HScoreName_bombing"));
         best.AddScore("Bob", 6);
-        Assert.Equal("Bob", PlayerPrefs.GetString("0HScoreName"));
+        Assert.Equal("Bob", PlayerPrefs.GetString("0HScoreName_bombing"));
+        Assert.False(PlayerPrefs.HasKey("0HScoreName"));
         best.AddOnlineScore("Ann", 4);
         best.AddOnlineScore("Bob", 4);
         Assert.Equal("Ann", PlayerPrefs.GetString("0HScoreName_online"));
@@ -172,12 +173,10 @@ public class ComponentTests : GameTest
     [Fact]
     public void TextSizesTheFontFromTheScreen()
     {
-        Screen.width = 4000;
-        Screen.height = 2500;
         var text = Attach<GUIText>();
         Attach<Text>(text.gameObject);
         Engine.Step();
-        Assert.Equal(1, text.fontSize);
+        Assert.Equal(27, text.fontSize);
     }
 
     [Fact]
@@ -198,7 +197,7 @@ public class ComponentTests : GameTest
         var idle = Attach<GUIText>();
         Attach<Timer1>(idle.gameObject);
         Engine.Wait(1);
-        Assert.Equal("301", started.text);
+        Assert.Equal("299", started.text);
         Assert.Equal("", idle.text);
     }
 
@@ -218,13 +217,18 @@ public class ComponentTests : GameTest
     [Fact]
     public void DestroyTimeSpawnsThenRemovesItselfNotCountingPausedTime()
     {
+        var free = Attach<destroyTime>();
+        free.spawnObjectsOnStart = true;
+        free.objectsToSpawn = new[] { Engine.Prefab("spark").transform };
+        Engine.Step();
+        Assert.NotNull(GameObject.Find("spark(Clone)"));
         var score = ScoreMain();
         var timed = Attach<destroyTime>();
         timed.cg = 1;
         timed.spawnObjectsOnStart = true;
-        timed.objectsToSpawn = new[] { Engine.Prefab("spark").transform };
+        timed.objectsToSpawn = new[] { Engine.Prefab("flare").transform };
         Engine.Wait(0.5f);
-        Assert.NotNull(GameObject.Find("spark(Clone)"));
+        Assert.NotNull(GameObject.Find("flare(Clone)"));
         score.gamePaused = true;
         Engine.Wait(2);
         Assert.True(timed);

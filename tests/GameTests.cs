@@ -94,6 +94,9 @@ public class GameTests : GameTest
     public void MinesComeAtRandomHeightsFasterOnceTheTimerPassesHalfAMinute()
     {
         Play();
+        spawner.spawnObj = new[] { spawner.spawnObj[0], spawner.spawnObj[3] };
+        for (int i = 0; i < 20; i++) spawner.Spawn().MoveNext();
+        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Ring"));
         spawner.spawn = true;
         Engine.Wait(2);
         var spawned = GameObject.FindGameObjectsWithTag("Mine_npc").Concat(GameObject.FindGameObjectsWithTag("Ring")).ToList();

@@ -28,7 +28,7 @@ using UnityEngine;
                 if(PlayerPrefs.HasKey(i+"HScore_bombing"))
                 {
                     PlayerPrefs.SetInt( i+"HScore_bombing", 0);
-                    PlayerPrefs.SetString(i+"HScoreName", "HIGHSCORE");
+                    PlayerPrefs.SetString(i+"HScoreName_bombing", "HIGHSCORE");
                 }
             }
         }
@@ -55,11 +55,9 @@ using UnityEngine;
                 if (PlayerPrefs.GetInt(i+"HScore_bombing") < newScore)
                 {
                     oldScore = PlayerPrefs.GetInt(i+"HScore_bombing");
-                    // The name key "HScoreName" is also used by the classic table, so both modes
-                    // overwrite one name.
-                    oldName = PlayerPrefs.GetString(i+"HScoreName");
+                    oldName = PlayerPrefs.GetString(i+"HScoreName_bombing");
                     PlayerPrefs.SetInt(i+"HScore_bombing", newScore);
-                    PlayerPrefs.SetString(i+"HScoreName", newName);
+                    PlayerPrefs.SetString(i+"HScoreName_bombing", newName);
                     // The beaten entry is carried in newScore/newName as if it would move to the
                     // next slot, though the loop has one slot.
                     newScore = oldScore;
@@ -69,7 +67,7 @@ using UnityEngine;
             else
             {
                 PlayerPrefs.SetInt(i+"HScore_bombing", newScore);
-                PlayerPrefs.SetString(i+"HScoreName", newName);
+                PlayerPrefs.SetString(i+"HScoreName_bombing", newName);
                 newScore = 0;
                 newName = string.Empty;
             }
@@ -81,7 +79,7 @@ using UnityEngine;
                 if(PlayerPrefs.HasKey(i+"HScore_bombing"))
                 {
                     PlayerPrefs.SetInt( i+"HScore_bombing", 0);
-                    PlayerPrefs.SetString(i+"HScoreName", "HIGHSCORE");
+                    PlayerPrefs.SetString(i+"HScoreName_bombing", "HIGHSCORE");
                 }
                 else
                 {

@@ -8,8 +8,7 @@ using UnityEngine;
     private bool juegoTerminado1;
     
     public Timer1() {
-     // Starts at 300 and only grows, since deltaTime is added, so the empty branch for zero or
-     // less is not reached.
+     // Counts down from 300; at zero or less the text stays as it was.
      timer = 300;
     }
 	
@@ -18,7 +17,7 @@ using UnityEngine;
         
         if (juegoIniciado1)
         {
-        timer = timer + Time.deltaTime; 
+        timer = timer - Time.deltaTime; 
          if (timer <= 0)
         
          {
@@ -28,7 +27,7 @@ using UnityEngine;
          }
          else
          {
-		// Shown with no decimals, e.g. 312.6 appears as "313".
+		// Shown with no decimals, e.g. 287.6 appears as "288".
 		guiText.text = timer.ToString ("F0");
 		}
 		}

@@ -13,9 +13,9 @@ using UnityEngine;
     
     public virtual void Start ()
     {
-        // GameObject.Find returns null when nothing is named "scoreMain", so this throws then;
-        // Update checks null only after this.
-        scoringMain = (scoringVars) GameObject.Find("scoreMain").GetComponent(typeof(scoringVars));
+        GameObject scoreMainObject = GameObject.Find("scoreMain");
+        if (scoreMainObject != null)
+            scoringMain = (scoringVars) scoreMainObject.GetComponent(typeof(scoringVars));
         bool truee = true;
         if (spawnObjectsOnStart == truee)
         {

@@ -89,7 +89,7 @@ public class bombingMode_randomSpawner : MonoBehaviour
         if (!scoreMain.gamePaused) {
             spawning = true;
             timer = 0;
-            int index = Mathf.Abs(UnityEngine.Random.Range(0, spawnObj.Length - 1));
+            int index = Mathf.Abs(UnityEngine.Random.Range(0, spawnObj.Length));
             GameObject prefab = spawnObj[index];
             UnityEngine.Object.Instantiate(prefab, transform.position, transform.rotation);
             yield return new WaitForSeconds(spawnSpeed02);
