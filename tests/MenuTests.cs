@@ -21,8 +21,8 @@ public class MenuTests : GameTest
         Type("Al Ex Smith Jones");
         Assert.Equal("AlExSmithJ", Drawn("AlExSmithJ").caption);
         Click("DONE!");
-        Assert.Equal("AlExSmithJ", PlayerPrefs.GetString("currentPlayerName"));
-        Assert.True(Shows("Welcome back:") && Shows("AlExSmithJ!") && Shows("PLAY"));
+        Assert.Equal("ALEXSMITHJ", PlayerPrefs.GetString("currentPlayerName"));
+        Assert.True(Shows("Welcome back:") && Shows("ALEXSMITHJ!") && Shows("PLAY"));
         Assert.Equal(1, PlayerPrefs.GetInt("PlayedBeforeSave"));
         Assert.Equal(1f, PlayerPrefs.GetFloat("gamePrefs_masterVolume"));
         Assert.True(PlayerPrefs.HasKey("gamePrefs_textureQuality"));
@@ -127,9 +127,9 @@ public class MenuTests : GameTest
         Assert.Equal("Tester", PlayerPrefs.GetString("currentPlayerName"));
         Type("d");
         Click("DONE!");
-        Assert.Equal("abcd", PlayerPrefs.GetString("currentPlayerName"));
+        Assert.Equal("ABCD", PlayerPrefs.GetString("currentPlayerName"));
         Assert.Equal(0, PlayerPrefs.GetInt("0HScore_bombing_online"));
-        Assert.True(Shows("abcd!"));
+        Assert.True(Shows("ABCD!"));
     }
 
     [Fact]

@@ -110,7 +110,7 @@ public class guiGameMain : MonoBehaviour
 			// be drawn before the cyan label so it lands on top.
 			GUI.Label(new Rect(42, 90, 500, 100), "<i><size=29>"+playerName+"</size></i>", textStyle01_b); 
 			GUI.Label(new Rect(38, 90, 500, 100), "<i><size=29>"+playerName+"</size></i>", textStyle01_b); 
-			GUI.Label(new Rect(40, 89, 500, 100), "<i><size=29>"+playerName+"</size></i>", textStyle01_b); 
+			GUI.Label(new Rect(40, 88, 500, 100), "<i><size=29>"+playerName+"</size></i>", textStyle01_b); 
 			GUI.Label(new Rect(40, 92, 500, 100), "<i><size=29>"+playerName+"</size></i>", textStyle01_b); 
 		}
 		// White or colored name text in center ---------------

@@ -686,7 +686,7 @@ public class guiMainMenu : MonoBehaviour
 				Instantiate(clickSFX, transform.position, transform.rotation);
 				if(playerName != string.Empty || playerName != "GUEST" || playerName != "guest")
 				{
-					playerName.ToUpper();
+					playerName = playerName.ToUpper();
 					PlayerPrefs.SetString("currentPlayerName", playerName);
 					StartCoroutine(MainMenu());	
 				}
@@ -738,7 +738,7 @@ public class guiMainMenu : MonoBehaviour
 				if(newPlayerName != string.Empty && newPlayerName != "GUEST" && newPlayerName != "guest")
 				if(newPlayerName.Length > 3)
 				{
-					newPlayerName.ToUpper();
+					newPlayerName = newPlayerName.ToUpper();
 					showLengthMessage = false;
 					PlayerPrefs.SetString("currentPlayerName", newPlayerName);
 					PlayerPrefs.SetInt("0HScore_bombing_online", 0);
@@ -1385,6 +1385,7 @@ public class guiMainMenu : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator LevelSelection()
 	{
+		fadeInButtons = false;
 		StartCoroutine(GUIFade(1.0f, 0.0f, 0.3f));
 		yield return new WaitForSeconds(0.3f);
 		mainMenuEnabled = false;

@@ -34,8 +34,8 @@ public class fadeInOut : MonoBehaviour
 
     public virtual IEnumerator Fade(float startLevel, float endLevel, float duration)
     {
-        // Duration 0.5 at 60 fps fades over about 30 frames; duration 0 shows startLevel for one
-        // frame.
+        // Duration 0.5 at 60 fps fades over about 30 frames, then endLevel is set; duration 0
+        // shows startLevel for one frame, then endLevel.
         float speed = 1f / duration;
         // type must be exactly "text" or "texture"; any other value ends the fade at once.
         if (type == "text") {
@@ -46,6 +46,9 @@ public class fadeInOut : MonoBehaviour
                 GUItext.color = textColor;
                 yield return null;
             }
+            Color textEndColor = GUItext.color;
+            textEndColor.a = endLevel;
+            GUItext.color = textEndColor;
         }
         if (type == "texture") {
             for (float t = 0; t < 1f; t += Time.deltaTime * speed) {
@@ -55,6 +58,9 @@ public class fadeInOut : MonoBehaviour
                 myGUItexture.color = textureColor;
                 yield return null;
             }
+            Color textureEndColor = myGUItexture.color;
+            textureEndColor.a = endLevel;
+            myGUItexture.color = textureEndColor;
         }
     }
 

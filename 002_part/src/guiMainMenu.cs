@@ -375,7 +375,8 @@ public class guiMainMenu : MonoBehaviour {
 	}
 	
 	public IEnumerator LevelSelection () {
-		// Skips the button reset because the START handler already set fadeOutButtons.
+		// The START handler already set fadeOutButtons; the slide-in stops here.
+		fadeInButtons = false;
 		StartCoroutine(GUIFade (1,0,0.3f));
 		yield return new WaitForSeconds(0.3f);
 		mainMenuEnabled = false;
