@@ -217,6 +217,10 @@ public class GameTests : GameTest
         Assert.Equal(5, PlayerPrefs.GetInt("0HScore_bombing_online"));
         Assert.True(Shows("LEADERBOARDS") && Shows("YOUR POSITION IS: #2") && Shows("OUT OF: 2"));
         Assert.True(Shows("Tester") && Shows("5"));
+        for (int i = 0; i < 20; i++) Click("REFRESH", 1.2f);
+        Click("REFRESH", 0.5f);
+        Assert.True(Shows("Updating leaderboard - Please wait..."));
+        Engine.Wait(1);
         Click("BACK");
         Click("RETRY");
         Assert.Equal("mainGame_bombing", loaded.Last());

@@ -782,10 +782,10 @@ public class guiGameOver : MonoBehaviour {
 							GUI.DrawTexture(new Rect(-100, 0, 1500, 1500), transpBgBlack01);
 							GUI.DrawTexture(new Rect(-100, 0, 1500, 1500), transpBgBlack01);
 							
-							// updateTimer accumulates only while this overlay is drawn, and OnGUI
-							// can run more than once per frame. Nothing shown resets it, so once
-							// past 20 the error stays for later refreshes.
-							updateTimer += Time.deltaTime;
+							// updateTimer accumulates only while this overlay is drawn, once a frame
+							// (at the repaint), from 0 at each leaderboard opening or refresh.
+							if(Event.current.type == EventType.Repaint)
+								updateTimer += Time.deltaTime;
 							if(updateTimer >= 20) {
 								GUI.Label(new Rect(72, 310,400, 100), "<i><size=29>Could not update leaderboard, please check your connection.</size></i>", textStyle02_b);
 								GUI.Label(new Rect(68, 310,400, 100), "<i><size=29>Could not update leaderboard, please check your connection.</size></i>", textStyle02_b);
@@ -1037,6 +1037,7 @@ public class guiGameOver : MonoBehaviour {
 		showNewScoreAnim = false;
 		showUploadScoreMessage = false;
 		showUpdatingMessage = true;
+		updateTimer = 0;
 		
 		// The wait message is shown for a fixed 1 s, whether or not the download has finished.
 		yield return new WaitForSeconds(1);
@@ -1047,10 +1048,11 @@ public class guiGameOver : MonoBehaviour {
 	IEnumerator UpdateLeaderBoard() {
 
 		showUpdatingMessage = true;
+		updateTimer = 0;
 
 		yield return new WaitForSeconds(1);
 		
-		StartCoroutine(onlineCommunicator.GetOnlineScores());
+		yield return StartCoroutine(onlineCommunicator.GetOnlineScores());
 	
 		showUpdatingMessage = false;
 	}

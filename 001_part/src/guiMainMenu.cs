@@ -561,9 +561,11 @@ public class guiMainMenu : MonoBehaviour
 					GUI.DrawTexture(new Rect(-100, 0, 1500, 1500), transpBgBlack01);
 					GUI.DrawTexture(new Rect(-100, 0, 1500, 1500), transpBgBlack01);
 					
-					// updateTimer grows only while the updating overlay is drawn. After 20 seconds
-					// the overlay switches to the failure message. MainMenu resets the timer to 0.
-					updateTimer += Time.deltaTime;
+					// updateTimer grows only while the updating overlay is drawn, once a frame (at
+					// the repaint). After 20 seconds the overlay switches to the failure message.
+					// MainMenu resets the timer to 0.
+					if(Event.current.type == EventType.Repaint)
+						updateTimer += Time.deltaTime;
 					if(updateTimer < 20)
 					{
 						if(PlayerPrefs.GetInt("gamePrefs_interfaceQuality") <= 1)

@@ -49,11 +49,7 @@ public class onlineScoresCommunicator : MonoBehaviour
 	public virtual IEnumerator GetOnlineScores (){
 		if (hasConnectivity)
 		{
-		    StartCoroutine(onlineScoreSc.GetScores());
-
-		    // Waits a fixed second instead of for GetScores to finish, so hs_get may not be ready
-		    // yet.
-		    yield return new WaitForSeconds(1);
+		    yield return StartCoroutine(onlineScoreSc.GetScores());
 			
 			scoresTest = onlineScoreSc.hs_get.text;
 		}

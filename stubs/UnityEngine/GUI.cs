@@ -9,6 +9,14 @@ namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft, MiddleLeft, MiddleCenter }
     public enum ScaleMode { StretchToFill, ScaleToFit }
+    public enum EventType { Repaint }
+
+    /// <summary>The GUI event being handled: the stand-in runs one GUI pass a frame, the repaint.</summary>
+    public sealed class Event
+    {
+        public static Event current { get; } = new Event();
+        public EventType type => EventType.Repaint;
+    }
 
     public sealed class GUIControl
     {
