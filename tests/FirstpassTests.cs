@@ -23,6 +23,7 @@ public class FirstpassTests : GameTest
     [Fact]
     public void TheFirstpassMenuOpensEachSectionAndStartsAMode()
     {
+        Tablet();
         Menu();
         Click("ABOUT", 1.5f);
         Assert.True(Shows("ABOUT") && Shows("Made in Unity 4"));
@@ -31,7 +32,7 @@ public class FirstpassTests : GameTest
         Assert.True(Shows("ONLINE SCORES") && Shows("TOP 5 PLAYERS"));
         Click("BACK");
         Click("START");
-        Assert.True(Shows("SELECT GAME MODE"));
+        Assert.True(Centred("SELECT GAME MODE"));
         Click("BOMBING");
         Assert.Equal("mainGame_bombing", loaded.Last());
     }
@@ -54,6 +55,7 @@ public class FirstpassTests : GameTest
     [InlineData("bombing", "mainGame_bombing")]
     public void TheFirstpassGameOverShowsItsPanelAndRetries(string mode, string level)
     {
+        Tablet();
         Attach<fadeInOut>(new GameObject("BLACKFADE"));
         Attach<scoringVars>(new GameObject("scoreMain")).score = 6;
         Attach<GUIText>(new GameObject("GUI_TIMER")).text = "0:42";
@@ -66,7 +68,7 @@ public class FirstpassTests : GameTest
         Assert.False(Shows("GAME OVER"));
         over.gameOver = true;
         Engine.Step();
-        Assert.True(Shows("GAME OVER") && Shows("YOUR SCORE:") && Shows("6") && Shows("9") && Shows("EXIT"));
+        Assert.True(Centred("GAME OVER") && Shows("YOUR SCORE:") && Shows("6") && Shows("9") && Shows("EXIT"));
         Assert.Equal(mode == "bombing", Shows("0:42"));
         Click("RETRY");
         Assert.Equal(level, loaded.Last());

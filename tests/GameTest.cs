@@ -44,6 +44,15 @@ public abstract class GameTest : IDisposable
 
     protected static GUIControl Drawn(string caption) => GUI.drawn.LastOrDefault(c => c.caption == caption);
     protected static bool Shows(string caption) => Drawn(caption) != null;
+    /// <summary>Whether the control last drawn with this caption sits in the middle tenth of the screen's width.</summary>
+    protected static bool Centred(string caption) => Math.Abs(Drawn(caption).rect.center.x / Screen.width - 0.5f) < 0.05f;
+
+    /// <summary>A tablet screen: larger than the 546x960 layout and wider than its aspect.</summary>
+    protected static void Tablet()
+    {
+        Screen.width = 1200;
+        Screen.height = 1600;
+    }
 
     /// <summary>Clicks the button or toggle last drawn with this caption, then lets the game run.</summary>
     protected static void Click(string caption, float seconds = 1)

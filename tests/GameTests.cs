@@ -161,10 +161,12 @@ public class GameTests : GameTest
         using var server = new ScoreServer();
         PlayerPrefs.SetInt("0HScore_bombing", 7);
         PlayerPrefs.SetInt("0HScore_bombing_online", 3);
+        Tablet();
         Play(url: online ? server.Url : ClosedUrl);
         score.score = 5;
         Engine.Wait(1);
-        Assert.True(Shows("Tester") && Shows("05") && Shows(bests));
+        Assert.True(Shows("05") && Shows(bests));
+        Assert.Equal(40 * Screen.width / 546f, Drawn("Tester").rect.x, 1);
         Assert.Equal("05", Find<GUIText>("scoreCounter").text);
         Assert.Equal("0:01", Find<GUIText>("GUI_TIMER").text);
         Assert.Equal("60.00", Find<GUIText>("fps").text);
@@ -258,10 +260,11 @@ public class GameTests : GameTest
     public void GameOverWithoutAServerSavesTheLocalBestAndOffersRetryExitMenu()
     {
         PlayerPrefs.SetInt("0HScore_bombing", 2);
+        Tablet();
         Play();
         EndWith(5);
         Engine.Wait(4.2f);
-        Assert.True(Shows("NEW HIGHSCORE!"));
+        Assert.True(Shows("NEW HIGHSCORE!") && Centred("GAME OVER"));
         Assert.False(Drawn("RETRY").enabled);
         Engine.Wait(4);
         Assert.Equal(5, PlayerPrefs.GetInt("0HScore_bombing"));
@@ -288,11 +291,12 @@ public class GameTests : GameTest
     public void ClassicGameOverShowsTheClassicBest()
     {
         PlayerPrefs.SetInt("0HScore", 4);
+        Tablet();
         Play("mainGame_classic");
         Flap();
         Engine.Wait(4);
         Assert.True(score.gameOver);
-        Assert.True(Shows("GAME OVER") && Shows("YOUR SCORE:") && Shows("HIGH SCORE:") && Shows("4"));
+        Assert.True(Centred("GAME OVER") && Shows("YOUR SCORE:") && Shows("HIGH SCORE:") && Shows("4"));
         Assert.True(Shows("EXIT") && Shows("MAIN MENU"));
         Click("RETRY");
         Assert.Equal("mainGame_classic", loaded.Last());

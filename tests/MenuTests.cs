@@ -43,9 +43,10 @@ public class MenuTests : GameTest
     [Fact]
     public void PlayOffersBothModesAndBackReturns()
     {
+        Tablet();
         Menu();
         Click("PLAY");
-        Assert.True(Shows("SELECT GAME MODE"));
+        Assert.True(Centred("SELECT GAME MODE"));
         Click("BACK");
         Assert.True(Shows("Welcome back:"));
         Click("PLAY");

@@ -85,10 +85,8 @@ public class guiGameMain : MonoBehaviour
 		scale.x = Screen.width / originalWidth; // calculate hor scale
 		scale.y = Screen.height / originalHeight; // calculate vert scale
 		scale.z = 1;
-		// Store the current horizontal scale
-		float svMat = (Screen.width / originalWidth);
-		// Substitute matrix - this is the difference between the current horizontal scale and the difference of the vertical scale, to keep the GUI in the same relative position on the y-axis
-		GUI.matrix = Matrix4x4.TRS (new Vector3 ( (svMat - scale.y)/ 2 * originalWidth, 0, 0), Quaternion.identity, scale);
+		// Substitute matrix - only the scale is altered, so the GUI fills the screen in both axes
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 		
 		
 		// Set the alpha of the background texture

@@ -348,12 +348,10 @@ public class guiGameOver : MonoBehaviour {
 		scale.y = Screen.height / originalHeight; //calculate vert scale
 	    scale.z = 1;
 	
-	    float svMat = Screen.width/ originalWidth; //scale vertical 
-	
 	    var svMat2 = GUI.matrix; //save current matrix
 	
 	    // substitute matrix - only scale is altered from standard
-	    GUI.matrix = Matrix4x4.TRS(new Vector3((svMat - scale.y) / 2 * originalWidth, 0, 0), Quaternion.identity, scale);
+	    GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 			
 		//GUI
 		float newAlpha = guiAlpha;
@@ -390,31 +388,31 @@ public class guiGameOver : MonoBehaviour {
 			//classic
 			if(gameMode == "classic") {
 				
-				GUI.Box(new Rect(Screen.width/2 - 180, Screen.height/2 - 150, 350, 500), "GAME OVER");
+				GUI.Box(new Rect(originalWidth/2 - 180, originalHeight/2 - 150, 350, 500), "GAME OVER");
 				
 				//show scores
-				GUI.Label(new Rect(Screen.width/2 - 100, Screen.height/2 - 75, 200, 50), "YOUR SCORE:");
-				GUI.Label(new Rect(Screen.width/2 - 100, Screen.height/2 - 45, 200, 50), playerScore.ToString());
+				GUI.Label(new Rect(originalWidth/2 - 100, originalHeight/2 - 75, 200, 50), "YOUR SCORE:");
+				GUI.Label(new Rect(originalWidth/2 - 100, originalHeight/2 - 45, 200, 50), playerScore.ToString());
 				
-				GUI.Label(new Rect(Screen.width/2 - 100, Screen.height/2 - 15, 200, 50), "HIGH SCORE:");
-				GUI.Label(new Rect(Screen.width/2 - 100, Screen.height/2 + 15, 200, 50), highScore.ToString());
+				GUI.Label(new Rect(originalWidth/2 - 100, originalHeight/2 - 15, 200, 50), "HIGH SCORE:");
+				GUI.Label(new Rect(originalWidth/2 - 100, originalHeight/2 + 15, 200, 50), highScore.ToString());
 					
 					
 				//retry button
-				if(GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 + 100 ,200,50), "RETRY")) {
+				if(GUI.Button(new Rect(originalWidth/2 - 100, originalHeight/2 + 100 ,200,50), "RETRY")) {
 					StartCoroutine(Restart());
 					StartCoroutine(GUIFade(1, 0, 0.3f));
 				
 					Instantiate(clickSFX, transform.position, transform.rotation);
 				}
 					//exit button
-				if(GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 + 160 ,200,50), "EXIT")) {
+				if(GUI.Button(new Rect(originalWidth/2 - 100, originalHeight/2 + 160 ,200,50), "EXIT")) {
 					StartCoroutine(Exit());
 					StartCoroutine(GUIFade(1, 0, 0.3f));
 					Instantiate(clickSFX, transform.position, transform.rotation);
 				}
 					//Main menu
-				if(GUI.Button(new Rect(Screen.width/2 - 100, Screen.height/2 + 220 ,200,50), "MAIN MENU")) {
+				if(GUI.Button(new Rect(originalWidth/2 - 100, originalHeight/2 + 220 ,200,50), "MAIN MENU")) {
 					StartCoroutine(MainMenu());
 					StartCoroutine(GUIFade(1, 0, 0.3f));
 					Instantiate(clickSFX, transform.position, transform.rotation);

@@ -280,13 +280,9 @@ public class guiMainMenu : MonoBehaviour
 		scale.y = ((float)Screen.height)/originalHeight;
 		scale.z = 1;
 		
-		float _s = ((float)Screen.width)/originalWidth;
-		
 		Matrix4x4 svMat = GUI.matrix;
-		// The GUI is laid out for a 546x960 reference screen and scaled to fit. The x shift is
-		// (widthScale - heightScale) / 2 * 546. For example, on 1080x1920 the scales are 1.978 and
-		// 2.0, so the shift is about -6 units.
-		GUI.matrix = Matrix4x4.TRS(new Vector3((_s-scale.y)/2*originalWidth, 0, 0), Quaternion.identity, scale);
+		// The GUI is laid out for a 546x960 reference screen and scaled to fill it, with no shift.
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		
 		GUI.skin = guiSkin;		
 		guiSkin.label.normal.textColor = Color.white;
@@ -617,32 +613,32 @@ public class guiMainMenu : MonoBehaviour
 		//SELECT LEVEL SECTION
 		if(levelSelectionEnabled == gg)
 		{
-			GUI.Box(new Rect( Screen.width/2-220, Screen.height/2-180, 450, 500), "SELECT GAME MODE" );
+			GUI.Box(new Rect( originalWidth/2-220, originalHeight/2-180, 450, 500), "SELECT GAME MODE" );
 				
-			if(GUI.Button(new Rect(Screen.width/2-100, Screen.height/2+170, 200, 50), "BACK"))
+			if(GUI.Button(new Rect(originalWidth/2-100, originalHeight/2+170, 200, 50), "BACK"))
 			{
 				StartCoroutine(MainMenu());
 				StartCoroutine(GUIFade(1.0f, 0.0f, 0.3f));
 				Instantiate(clickSFX, transform.position, transform.rotation);
 			}
 			
-			if(GUI.Button(new Rect(Screen.width/2-180, Screen.height/2-60, 150, 50), "CLASSIC"))
+			if(GUI.Button(new Rect(originalWidth/2-180, originalHeight/2-60, 150, 50), "CLASSIC"))
 			{
 				StartCoroutine(StartGame_classic());
 				StartCoroutine(GUIFade(1.0f, 0.0f, 0.3f));
 				Instantiate(clickSFX, transform.position, transform.rotation);
 			}
 			
-			GUI.Label(new Rect(Screen.width/2-170, Screen.height/2, 128, 128), classicScreenShot);
+			GUI.Label(new Rect(originalWidth/2-170, originalHeight/2, 128, 128), classicScreenShot);
 			
-			if(GUI.Button(new Rect(Screen.width/2+40, Screen.height/2-60, 150, 50), "BOMBING"))
+			if(GUI.Button(new Rect(originalWidth/2+40, originalHeight/2-60, 150, 50), "BOMBING"))
 			{
 				StartCoroutine(StartGame_bombing());
 				StartCoroutine(GUIFade(1.0f, 0.0f, 0.3f));
 				Instantiate(clickSFX, transform.position, transform.rotation);
 			}
 			
-			GUI.Label(new Rect(Screen.width/2+50, Screen.height/2, 128, 128), bombingScreenShot);
+			GUI.Label(new Rect(originalWidth/2+50, originalHeight/2, 128, 128), bombingScreenShot);
 		}
 		
 		//INSERT PLAYER NAME

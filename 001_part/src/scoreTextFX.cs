@@ -53,14 +53,11 @@ public class scoreTextFX : MonoBehaviour
      	MobileRescalingTransform.y = Screen.height / iphoneScreenY;
      	MobileRescalingTransform.z = 1;
 		
-     	//offset calc
-    	float SetTransformOffset = Screen.width / iphoneScreenX; 
- 
      	//saving matrix
      	Matrix4x4 SaveMatrix = GUI.matrix;
  
      	//Compute the transformation
-     	GUI.matrix = Matrix4x4.TRS(new Vector3((SetTransformOffset - MobileRescalingTransform.y) / 2 * iphoneScreenX, 0, 0), Quaternion.identity, MobileRescalingTransform);
+     	GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, MobileRescalingTransform);
 	     	
 	        // Drawn before textStyle is set, so this label uses whatever style was left from the
 	        // previous frame.

@@ -82,11 +82,9 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 		this.scale.x = UnityEngine.Screen.width / originalWidth;
 		this.scale.y = UnityEngine.Screen.height / originalHeight;
 		this.scale.z = 1;
-		float widthRatio = (UnityEngine.Screen.width / originalWidth);
 		UnityEngine.Matrix4x4 oldMatrix = UnityEngine.GUI.matrix;
-		// Shifts the layout by (widthRatio - scale.y) / 2 * originalWidth; when the screen is
-		// wider than the design aspect this is positive.
-		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(new UnityEngine.Vector3((widthRatio - scale.y) / 2 * originalWidth, 0, 0), UnityEngine.Quaternion.identity, scale);
+		// Only the scale is set, so the layout fills the screen with no shift.
+		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, scale);
 		// guiAlpha drives the whole panel's opacity, so GUIFade can fade every control together.
 		float tempAlpha = guiAlpha;
 		UnityEngine.Color tempColor = UnityEngine.GUI.color;
@@ -101,14 +99,13 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 		{
 			if (this.gameMode == "classic")
 			{
-				// Classic layout offsets from the raw screen centre while the scaling matrix is
-				// also applied, so its placement differs from the fixed bombing layout.
-				UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 180, UnityEngine.Screen.height / 2 - 150, 350, 500), "GAME OVER");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 - 75, 200, 50), "YOUR SCORE:");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 - 45, 200, 50), playerScore.ToString());
-				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 - 15, 200, 50), "HIGH SCORE:");
-				UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 + 15, 200, 50), highScore.ToString());
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 + 100, 200, 50), "RETRY"))
+				// Classic layout is centred on the design screen, placed by the scaling matrix.
+				UnityEngine.GUI.Box(new UnityEngine.Rect(originalWidth / 2 - 180, originalHeight / 2 - 150, 350, 500), "GAME OVER");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 - 75, 200, 50), "YOUR SCORE:");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 - 45, 200, 50), playerScore.ToString());
+				UnityEngine.GUI.Label(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 - 15, 200, 50), "HIGH SCORE:");
+				UnityEngine.GUI.Label(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 + 15, 200, 50), highScore.ToString());
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 + 100, 200, 50), "RETRY"))
 				{
 					// The scene change and the panel fade start together; the button stays
 					// clickable while guiAlpha falls.
@@ -116,13 +113,13 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 					StartCoroutine_Auto(GUIFade(1, 0, 0.3f));
 					UnityEngine.Object.Instantiate(clickSFX, transform.position, transform.rotation);
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 + 160, 200, 50), "EXIT"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 + 160, 200, 50), "EXIT"))
 				{
 					StartCoroutine_Auto(Exit());
 					StartCoroutine_Auto(GUIFade(1, 0, 0.3f));
 					UnityEngine.Object.Instantiate(clickSFX, transform.position, transform.rotation);
 				}
-				if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 100, UnityEngine.Screen.height / 2 + 220, 200, 50), "MAIN MENU"))
+				if (UnityEngine.GUI.Button(new UnityEngine.Rect(originalWidth / 2 - 100, originalHeight / 2 + 220, 200, 50), "MAIN MENU"))
 				{
 					StartCoroutine_Auto(MainMenu());
 					StartCoroutine_Auto(GUIFade(1, 0, 0.3f));

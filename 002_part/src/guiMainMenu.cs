@@ -113,14 +113,10 @@ public class guiMainMenu : MonoBehaviour {
 			scale.y	=	Screen.height/originalHeight;
 			scale.z	=	1;
 			
-			// Compute a target centered matrix
-			float ratio 	=	Screen.width/originalWidth;
+			// Compute a target matrix: only the scale, so the content fills the screen unshifted
 			Matrix4x4 oldMatrix	=	GUI.matrix;
-			// ratio equals scale.x, so the x offset is (scale.x - scale.y)/2 * 546. At 1080x1920
-			// both scales are about 1.978 and the offset is 0. A wider aspect shifts the content
-			// right.
 			GUI.matrix		=	Matrix4x4.TRS( 
-									    new Vector3(((ratio-scale.y)/2)*originalWidth, 0, 0), 
+									    Vector3.zero, 
 										Quaternion.identity, 
 										scale );
 			
@@ -265,28 +261,28 @@ public class guiMainMenu : MonoBehaviour {
 		
 		//LEVEL SELECTION SECTION
 		if(levelSelectionEnabled == toggle){
-		GUI.Box (new Rect (Screen.width / 2 - 220 , Screen.height / 2 - (20+160), 450, 500), "SELECT GAME MODE");
-		// These Rects use Screen.width/height while the GUI matrix is also applied.
-		if (GUI.Button (new Rect (Screen.width / 2 - 100, Screen.height / 2 + (20+150),200,50), "BACK")) {
+		GUI.Box (new Rect (originalWidth / 2 - 220 , originalHeight / 2 - (20+160), 450, 500), "SELECT GAME MODE");
+		// These Rects are in design units, like the rest of the menu.
+		if (GUI.Button (new Rect (originalWidth / 2 - 100, originalHeight / 2 + (20+150),200,50), "BACK")) {
 			StartCoroutine(MainMenu ());
 			StartCoroutine(GUIFade (1,0,0.3f));
 			Instantiate(clickSFX, transform.position, transform.rotation);
 		}
 		
-		if (GUI.Button (new Rect (Screen.width / 2 - 180, Screen.height / 2 - 60, 150,50), "CLASSIC")) {
+		if (GUI.Button (new Rect (originalWidth / 2 - 180, originalHeight / 2 - 60, 150,50), "CLASSIC")) {
 			StartCoroutine(StartGame_classic());
 			StartCoroutine(GUIFade (1,0,0.3f));
 			Instantiate(clickSFX, transform.position, transform.rotation);
 		}
 		// Screenshots are passed as label content, which draws the texture at 128x128.
-		GUI.Label(new Rect(Screen.width / 2 - 170, Screen.height / 2 -  0,128,128), classicScreenShot);
+		GUI.Label(new Rect(originalWidth / 2 - 170, originalHeight / 2 -  0,128,128), classicScreenShot);
 		
-		if (GUI.Button (new Rect (Screen.width / 2 + 40, Screen.height / 2 - 60, 150,50), "BOMBING")) {
+		if (GUI.Button (new Rect (originalWidth / 2 + 40, originalHeight / 2 - 60, 150,50), "BOMBING")) {
 			StartCoroutine(StartGame_bombing());
 			StartCoroutine(GUIFade (1,0,0.3f));
 			Instantiate(clickSFX, transform.position, transform.rotation);
 		}
-		GUI.Label(new Rect(Screen.width / 2 + 50, Screen.height / 2 -  0,128,128), bombingScreenShot);
+		GUI.Label(new Rect(originalWidth / 2 + 50, originalHeight / 2 -  0,128,128), bombingScreenShot);
 		}
 		//END LEVEL SELECTION SECTION
 	}

@@ -49,11 +49,10 @@ public class scoringVars : MonoBehaviour
 		scale.x = Screen.width / originalWidth;
 		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
-		float num = Screen.width / originalWidth;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix =
 			Matrix4x4.TRS(
-				new Vector3((num - scale.y) / 2 * originalWidth, 0, 0),
+				Vector3.zero,
 				Quaternion.identity,
 				scale);
 		float num2 = guiAlpha;
