@@ -87,6 +87,10 @@ public class MenuTests : GameTest
         Post(server.Url, "Cid", 40);
         Click("REFRESH", 2);
         Assert.True(Shows("YOUR POSITION IS: #3") && Shows("OUT OF: 4"));
+        for (int i = 0; i < 20; i++) Click("REFRESH", 1.2f);
+        Click("REFRESH", 0.5f);
+        Assert.True(Shows("Updating leaderboard - Please wait..."));
+        Engine.Wait(1);
         Click("BACK");
         Assert.True(Shows("PLAY"));
     }

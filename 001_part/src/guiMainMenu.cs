@@ -559,7 +559,7 @@ public class guiMainMenu : MonoBehaviour
 					
 					// updateTimer grows only while the updating overlay is drawn, once a frame (at
 					// the repaint). After 20 seconds the overlay switches to the failure message.
-					// MainMenu resets the timer to 0.
+					// MainMenu and each refresh reset the timer to 0.
 					if(Event.current.type == EventType.Repaint)
 						updateTimer += Time.deltaTime;
 					if(updateTimer < 20)
@@ -1367,6 +1367,7 @@ public class guiMainMenu : MonoBehaviour
 	public virtual IEnumerator UpdateLeaderBoard()
 	{
 		showUpdatingMessage = true;
+		updateTimer = 0;
 		StartCoroutine(onlineScoreSc.GetScores());
 		
 		if(hasConnectivity)
