@@ -1,5 +1,5 @@
 extern alias firstpass;
-// The 002 copies of guiMainMenu and guiGameOver, compiled in the first-pass assembly.
+// The first-pass copies of guiMainMenu and guiGameOver, compiled in the first-pass assembly.
 using System.Linq;
 using UnityEngine;
 using Xunit;

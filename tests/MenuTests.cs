@@ -1,4 +1,4 @@
-// Level mainMneu: the 001 guiMainMenu with its onlineScoreController, as the start builds it.
+// Level mainMneu: the Assembly-CSharp guiMainMenu with its onlineScoreController, as the start builds it.
 using System.Linq;
 using UnityEngine;
 using Xunit;
