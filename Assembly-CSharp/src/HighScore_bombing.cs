@@ -20,10 +20,9 @@ using UnityEngine;
 	public virtual void Update () {
         // While restartScore is set, the stored local best is wiped every frame, but only once the
         // key exists.
-        bool truee = true;
         for(var i = 0; i < 1; i++)
         {
-            if (restartScore == truee)
+            if (restartScore)
             {
                 if(PlayerPrefs.HasKey(i+"HScore_bombing"))
                 {
@@ -44,7 +43,6 @@ using UnityEngine;
     /// </summary>
     public virtual void AddScore(string name, int score)
     {
-        bool truee = true;
         newScore = score;
         newName = name;
         
@@ -74,7 +72,7 @@ using UnityEngine;
             
             // With restartScore set, the score just saved is reset to 0 and "HIGHSCORE" in the
             // same call.
-            if (restartScore == truee)
+            if (restartScore)
             {
                 if(PlayerPrefs.HasKey(i+"HScore_bombing"))
                 {
@@ -93,7 +91,6 @@ using UnityEngine;
     
     public virtual void AddOnlineScore(string name, int score)
     {
-        bool truee = true;
         newScore = score;
         newName = name;
         
@@ -119,7 +116,7 @@ using UnityEngine;
                 newName = string.Empty;
             }
             
-            if (restartOnlineScore == truee)
+            if (restartOnlineScore)
             {
                 if(PlayerPrefs.HasKey(i+"HScore_bombing_online"))
                 {

@@ -27,7 +27,6 @@ using UnityEngine;
     
     public virtual void AddScore(string name, int score)
     {
-        bool truee = true;
         newScore = score;
         newName = name;
         
@@ -54,7 +53,7 @@ using UnityEngine;
             }
             
             // With restartScore set, each frame's save is reset at once to 0 and "HIGHSCORE".
-            if (restartScore == truee)
+            if (restartScore)
             {
                 if(PlayerPrefs.HasKey(i+"HScore"))
                 {

@@ -16,8 +16,7 @@ using UnityEngine;
         GameObject scoreMainObject = GameObject.Find("scoreMain");
         if (scoreMainObject != null)
             scoringMain = (scoringVars) scoreMainObject.GetComponent(typeof(scoringVars));
-        bool truee = true;
-        if (spawnObjectsOnStart == truee)
+        if (spawnObjectsOnStart)
         {
             for (var i = 0; i < objectsToSpawn.Length; i++) 
 	        {

@@ -337,7 +337,6 @@ public class guiGameOver : MonoBehaviour {
 	
 	void OnGUI() {
 		
-		bool check = true;
 				
 		//Make it so that GUI looks pretty across all resolutions
 		GUI.depth = 0;
@@ -370,7 +369,7 @@ public class guiGameOver : MonoBehaviour {
 		
 		
 		// The panel draws only after 1.5 s of game over, in step with the text reveal in Update.
-		if(gameOver == check && gameOverTimer > 1.5f) {
+		if(gameOver && gameOverTimer > 1.5f) {
 			FadeInOnce();
 			
 			//disable all buttons when the leaderboards are showing up

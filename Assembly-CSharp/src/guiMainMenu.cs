@@ -135,7 +135,6 @@ public class guiMainMenu : MonoBehaviour
 	public virtual void Update()
 	{
 		
-		bool music = true;
 
 		// Volumes run from 0 to 1 and are shown as whole percentages. For example, 0.75 shows as
 		// 75, and the int cast truncates 0.999 to 99.
@@ -244,7 +243,7 @@ public class guiMainMenu : MonoBehaviour
         {
             // The current toggle is written to the pref and then read back, so toggleMusic and the
             // stored pref stay in step each frame.
-            if (toggleMusic == music) 	PlayerPrefs.SetInt("pref_Music", 1);
+            if (toggleMusic) 	PlayerPrefs.SetInt("pref_Music", 1);
             if (toggleMusic == false) 	PlayerPrefs.SetInt("pref_Music", 0);
 
             if (PlayerPrefs.GetInt("pref_Music") == 1) 				lastMusicOption = true;
@@ -275,7 +274,6 @@ public class guiMainMenu : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool gg = true;
 		scale.x = ((float)Screen.width)/originalWidth;
 		scale.y = ((float)Screen.height)/originalHeight;
 		scale.z = 1;
@@ -303,7 +301,7 @@ public class guiMainMenu : MonoBehaviour
 		guiSkin.label.normal.textColor = Color.black;
 		
 		//MAIN MENU
-		if(mainMenuEnabled == gg)
+		if(mainMenuEnabled)
 		{
 			// The main menu stays drawn but cannot be clicked while a name prompt is open.
 			if(insertPlayerName || restartPlayerName)
@@ -393,7 +391,7 @@ public class guiMainMenu : MonoBehaviour
 		}
 		
 		//ABOUT SECTION
-		if(aboutSectionEnabled == gg)
+		if(aboutSectionEnabled)
 		{
 			GUI.Box(new Rect(8, 180, 530, 600), "ABOUT" );
 			
@@ -415,7 +413,7 @@ public class guiMainMenu : MonoBehaviour
 		}
 		
 		//ONLINE SCORES SECTION
-		if(onlineSectionEnabled == gg)
+		if(onlineSectionEnabled)
 		{
 			GUI.Box(new Rect(-15, 70, 576, 860), "LEADERBOARDS" );
 			
@@ -611,7 +609,7 @@ public class guiMainMenu : MonoBehaviour
 		}
 		
 		//SELECT LEVEL SECTION
-		if(levelSelectionEnabled == gg)
+		if(levelSelectionEnabled)
 		{
 			GUI.Box(new Rect( originalWidth/2-220, originalHeight/2-180, 450, 500), "SELECT GAME MODE" );
 				

@@ -28,11 +28,10 @@ public class bombingMode_randomSpawner : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        var flag = true;
         if (scoreMain.gamePaused) {
             return;
         }
-        if (increaseWithTime == flag) {
+        if (increaseWithTime) {
             // Intervals only drop when the timer text matches these strings exactly on a fixed
             // step.
             if (guiTimer.text == "0:30") {
@@ -69,7 +68,7 @@ public class bombingMode_randomSpawner : MonoBehaviour
         Vector3 position = transform.position;
         position.y = randomHeight;
         transform.position = position;
-        if (!(spawn == flag)) {
+        if (!spawn) {
             return;
         }
         // The timer is frozen while a Spawn waits; Spawn resets it to 0.

@@ -25,8 +25,7 @@ public class fadeInOut : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        bool flag = true;
-        if (fadeOnStart == flag) {
+        if (fadeOnStart) {
             yield return new WaitForSeconds(delay);
             yield return StartCoroutine_Auto(Fade(startLevel, endLevel, duration));
         }

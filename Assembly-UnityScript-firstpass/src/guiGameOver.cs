@@ -76,7 +76,6 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool eu = true;
 		// Scales the 546x960 design layout to the screen; on a 1092x1920 screen both factors are
 		// 2.
 		this.scale.x = UnityEngine.Screen.width / originalWidth;
@@ -95,7 +94,7 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 		this.guiSkin.button.normal.textColor = UnityEngine.Color.black;
 		this.guiSkin.box.normal.textColor = UnityEngine.Color.black;
 		this.guiSkin.label.normal.textColor = UnityEngine.Color.black;
-		if (gameOver == eu)
+		if (gameOver)
 		{
 			if (this.gameMode == "classic")
 			{

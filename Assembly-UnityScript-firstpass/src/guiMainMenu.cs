@@ -39,9 +39,6 @@ public class guiMainMenu : MonoBehaviour {
 	}
 	
 	public void Update(){
-		// Equal to true; the "== toggle" comparisons below are the same as testing the flag
-		// directly.
-		bool toggle = true;
 		//CONNECTIVITY STUFF					
 		if (Application.platform == RuntimePlatform.WindowsEditor) {
 			if(Network.player.ipAddress.ToString() != "127.0.0.1"){
@@ -91,7 +88,7 @@ public class guiMainMenu : MonoBehaviour {
 		if(PlayerPrefs.HasKey("pref_Music")){
 			// The toggle's current state is written to prefs every frame and read back into
 			// toggleMusic, so the saved value always follows the on-screen toggle.
-			if(toggleMusic == toggle) PlayerPrefs.SetInt("pref_Music", 1);
+			if(toggleMusic) PlayerPrefs.SetInt("pref_Music", 1);
 			if(toggleMusic == false) PlayerPrefs.SetInt("pref_Music", 0);
 			if(PlayerPrefs.GetInt("pref_Music") == 1) lastMusicOption = true;
 			if(PlayerPrefs.GetInt("pref_Music") == 0) lastMusicOption = false;
@@ -104,7 +101,6 @@ public class guiMainMenu : MonoBehaviour {
 	}
 
 	public void OnGUI(){
-		bool toggle = true;
 			// Compute a scale  multiplier according to the x axis
             // and the current resolution   
 			scale.x	=	Screen.width/originalWidth;
@@ -156,7 +152,7 @@ public class guiMainMenu : MonoBehaviour {
 		guiSkin.label.normal.textColor = Color.black;
 		
 		//MAIN MENU GUI
-		if(mainMenuEnabled == toggle){
+		if(mainMenuEnabled){
 			if (GUI.Button (new Rect (buttonPos01,400,200,50), "START")) {
 				// loadCommand selects the path. Any other value only slides the buttons out and
 				// fades the GUI.
@@ -216,7 +212,7 @@ public class guiMainMenu : MonoBehaviour {
 		//END MAIN MENU GUI
 		
 		//ABOUT SECTION
-		if(aboutSectionEnabled == toggle){
+		if(aboutSectionEnabled){
 			GUI.Box (new Rect (8,180,530,600), "ABOUT");
 			GUI.Label(new Rect(25,230, 500,100), "<i><size=30>FLAPPY BOT - v4.0.2a</size></i>");
 			GUI.Label(new Rect(25,260, 500,100), "<i><size=35>Inspired by Flappy Bird</size></i>", textStyle);
@@ -235,7 +231,7 @@ public class guiMainMenu : MonoBehaviour {
 		//END ABOUT SECTION
 		
 		//ONLINE SCORES SECTION
-		if(onlineSectionEnabled == toggle){
+		if(onlineSectionEnabled){
 			// The box starts at x = -15 and is 576 wide, wider than the 546 design width, so it
 			// covers the full width.
 			GUI.Box (new Rect (15-30, 70, 576, 760), "ONLINE SCORES");
@@ -260,7 +256,7 @@ public class guiMainMenu : MonoBehaviour {
 		//END ONLINE SCORES SECTION
 		
 		//LEVEL SELECTION SECTION
-		if(levelSelectionEnabled == toggle){
+		if(levelSelectionEnabled){
 		GUI.Box (new Rect (originalWidth / 2 - 220 , originalHeight / 2 - (20+160), 450, 500), "SELECT GAME MODE");
 		// These Rects are in design units, like the rest of the menu.
 		if (GUI.Button (new Rect (originalWidth / 2 - 100, originalHeight / 2 + (20+150),200,50), "BACK")) {

@@ -34,7 +34,6 @@ public class guiScore : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Labels freeze while paused, so the timer stops counting too.
 		if (!scoringScript.gamePaused)
 		{
@@ -62,7 +61,7 @@ public class guiScore : MonoBehaviour
 			}
 			if (counterType == "timer")
 			{
-				if (countTime == flag)
+				if (countTime)
 				{
 					timerSeconds += Time.deltaTime;
 				}

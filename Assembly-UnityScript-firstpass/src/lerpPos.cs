@@ -17,9 +17,8 @@ public class lerpPos : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		position = transform.position;
-		if (lerpPosBool == flag)
+		if (lerpPosBool)
 		{
 			// Time.time counts from startup and Lerp clamps t to 1, so Y reaches posY02 one second
 			// in and stays there.

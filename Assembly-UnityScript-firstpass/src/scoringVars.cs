@@ -44,7 +44,6 @@ public class scoringVars : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		// Scales GUI layout from the 546x960 reference to the real screen.
 		scale.x = Screen.width / originalWidth;
 		scale.y = Screen.height / originalHeight;
@@ -67,7 +66,7 @@ public class scoringVars : MonoBehaviour
 			// The toggle is hidden after game over, so pausing is impossible then.
 			gamePaused = GUI.Toggle(new Rect(30, 30, 72, 72), gamePaused, string.Empty);
 		}
-		if (gamePaused == flag && !gameOver)
+		if (gamePaused && !gameOver)
 		{
 			GUI.BeginGroup(new Rect(70, 320, 400, 300));
 			GUI.Box(new Rect(0, 0, 400, 300), "GAME PAUSED");
