@@ -14,7 +14,7 @@ using UnityEngine;
        
        // Counts one minute each time 60 seconds have passed since the last count, measured from
        // scene start.
-       if ((Time.time + -newTime)>=60)
+       if ((Time.time - newTime)>=60)
        
        {
        timeInMinutes = timeInMinutes+1;

@@ -75,24 +75,17 @@ using UnityEngine;
             Instantiate(grabSfx, transform.position, transform.rotation);
             scoreMain.addScore(scoreValue);
 
-            shockWave_scale grabFX;
-            shockWave_scale grabFX2;
-            scoreTextFX scoreText2;
-            scoreText2 = null;
-            grabFX = null;
-            grabFX2 = null;
-
 	        // Instantiate returns the copy, so colour and amount are set on the new effect, not
 	        // the prefab.
-	        scoreText2 = Instantiate(scoreText,transform.position,transform.rotation) as scoreTextFX;
-	        grabFX = Instantiate(grabFX01,transform.position,transform.rotation) as shockWave_scale;
+	        scoreTextFX scoreText2 = Instantiate(scoreText,transform.position,transform.rotation) as scoreTextFX;
+	        shockWave_scale grabFX = Instantiate(grabFX01,transform.position,transform.rotation) as shockWave_scale;
             // Only RGB are copied, so each effect keeps its own alpha.
             grabFX.color.r = color.r;
             grabFX.color.g = color.g;
             grabFX.color.b = color.b;
             // The second shock wave is optional; the first and the score text must be assigned.
             if(grabFX02 != null){
-                grabFX2 = Instantiate(grabFX02,transform.position,transform.rotation) as shockWave_scale;
+                shockWave_scale grabFX2 = Instantiate(grabFX02,transform.position,transform.rotation) as shockWave_scale;
                 grabFX2.color.r = color.r;
                 grabFX2.color.g = color.g;
                 grabFX2.color.b = color.b;

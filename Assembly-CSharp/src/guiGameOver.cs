@@ -353,11 +353,10 @@ public class guiGameOver : MonoBehaviour {
 	    GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 			
 		//GUI
-		float newAlpha = guiAlpha;
 		Color colour = GUI.color;
 		
 		//set alpha
-		colour.a = newAlpha;
+		colour.a = guiAlpha;
 		
 		GUI.color = colour;
 		GUI.skin = guiSkin;
@@ -562,15 +561,13 @@ public class guiGameOver : MonoBehaviour {
 				
 				
 				//retry button
-				newAlpha = 1;
 				Color newColour = textStyle.normal.textColor;
-				newColour.a = newAlpha;
+				newColour.a = 1;
 				textStyle.normal.textColor = newColour;
 				
 				
-				newAlpha = guiAlpha;
 				Color guiColor = GUI.color;
-				guiColor.a = newAlpha;
+				guiColor.a = guiAlpha;
 				GUI.color = guiColor;
 				
 				//off until we reached a certain point
@@ -652,9 +649,8 @@ public class guiGameOver : MonoBehaviour {
 				if(leaderBoardEnabled) {
 					
 					//show transparent background
-					newAlpha = guiAlpha02;
 					guiColor = GUI.color;
-					guiColor.a = newAlpha;
+					guiColor.a = guiAlpha02;
 					GUI.color = guiColor;
 					
 					//show fancy leaderboards
@@ -827,9 +823,8 @@ public class guiGameOver : MonoBehaviour {
 			if(showNewScoreAnim == true) {
 				
 				//transpBg
-				newAlpha = guiAlpha02;
 				Color guiColor = GUI.color;
-				guiColor.a = newAlpha;
+				guiColor.a = guiAlpha02;
 				GUI.color = guiColor;
 				
 				GUI.DrawTexture(new Rect(0,0,1500,1500), transpBgBlack01);
@@ -884,9 +879,8 @@ public class guiGameOver : MonoBehaviour {
 				//ask if the player would like to upload the score
 				if(showUploadScoreMessage == true) {
 					//transpbg
-					newAlpha = guiAlpha04;
 					guiColor = GUI.color;
-					guiColor.a = newAlpha;
+					guiColor.a = guiAlpha04;
 					GUI.color = guiColor;
 						
 					textStyle02_b.wordWrap = true;
@@ -959,15 +953,13 @@ public class guiGameOver : MonoBehaviour {
 		}
 		// The flash texture is drawn last, after everything else, so it covers the whole screen.
 		// Start uses it to fade in from white-out and the buttons use it to fade out.
-		newAlpha = guiFlashAlpha;
 		colour = GUI.color;
-		colour.a = newAlpha;
+		colour.a = guiFlashAlpha;
 		GUI.color = colour;
 		GUI.DrawTexture(new Rect(0,0,1500,1500), flashTexture);
 		
-		newAlpha = guiAlpha;
 		colour = GUI.color;
-		colour.a = newAlpha;
+		colour.a = guiAlpha;
 		GUI.color = colour;
 		
 		

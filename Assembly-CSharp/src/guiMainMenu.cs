@@ -60,7 +60,7 @@ public class guiMainMenu : MonoBehaviour
 	public bool restartPlayerName;
 	public string scoresTest;
 	
-	public object PlayedBefore;
+	public int PlayedBefore;
 	public bool restartName;
 	public float labelX;
 	public float labelY;
@@ -102,9 +102,8 @@ public class guiMainMenu : MonoBehaviour
 		PlayerPrefs.SetInt("currentSessionLostTimes", 0);
 
 		PlayedBefore = PlayerPrefs.GetInt ("PlayedBeforeSave");
-		// PlayedBefore holds a boxed int, so Equals compares it by value with 0. A missing key
-		// also reads as 0, which marks a first run.
-		if(Equals(PlayedBefore, 0))
+		// A missing key reads as 0, which marks a first run.
+		if(PlayedBefore == 0)
 		{
 			// On a first run all quality prefs start at 0, which is the highest setting.
 			PlayerPrefs.SetInt("gamePrefs_textureQuality", 0);
@@ -114,7 +113,7 @@ public class guiMainMenu : MonoBehaviour
 			musicVolume = 1;
 			insertPlayerName = true;
 			PlayedBefore = 1;
-			PlayerPrefs.SetInt ("PlayedBeforeSave", ((int)(PlayedBefore)));
+			PlayerPrefs.SetInt ("PlayedBeforeSave", PlayedBefore);
 		}
 		else
 		{
@@ -138,11 +137,9 @@ public class guiMainMenu : MonoBehaviour
 
 		// Volumes run from 0 to 1 and are shown as whole percentages. For example, 0.75 shows as
 		// 75, and the int cast truncates 0.999 to 99.
-		int _volumePercentage = (int) ((gameVolume/1)*100);
-		volumePercentage = _volumePercentage;
+		volumePercentage = (int) (gameVolume*100);
 		
-		int _musicVolumePercentage = (int) ((musicVolume/1)*100);
-		musicVolumePercentage = _musicVolumePercentage;
+		musicVolumePercentage = (int) (musicVolume*100);
 		
 		// The volumes are saved every frame, so slider changes stick without a separate save step.
 		PlayerPrefs.SetFloat("gamePrefs_musicVolume", musicVolume);
@@ -274,8 +271,8 @@ public class guiMainMenu : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		scale.x = ((float)Screen.width)/originalWidth;
-		scale.y = ((float)Screen.height)/originalHeight;
+		scale.x = Screen.width/originalWidth;
+		scale.y = Screen.height/originalHeight;
 		scale.z = 1;
 		
 		Matrix4x4 svMat = GUI.matrix;
@@ -482,7 +479,7 @@ public class guiMainMenu : MonoBehaviour
 				
 				// This is the stored copy of the player's online score, not a value from the
 				// server.
-				int _onlineScore = (int) PlayerPrefs.GetInt("0HScore_bombing_online");
+				int _onlineScore = PlayerPrefs.GetInt("0HScore_bombing_online");
 				if(PlayerPrefs.GetInt("gamePrefs_interfaceQuality") <= 1)
 				{
 					GUI.Label(new Rect(15, 620, 500, 100), "<size=30>YOUR SCORE IS: "+(_onlineScore)+"</size>", textStyle02_b);
@@ -796,12 +793,12 @@ public class guiMainMenu : MonoBehaviour
 				GUI.Label(new Rect(20, 198, 500, 100), "<i><size=30>WHICH KIND OF SCORE DO YOU WANT TO RESET?</size></i>", textStyle02_b);
 			GUI.Label(new Rect(20, 200, 500, 100), "<i><size=30>WHICH KIND OF SCORE DO YOU WANT TO RESET?</size></i>", textStyle02_w);
 			
-			int _h = (int) PlayerPrefs.GetInt("0HScore_bombing_online");	
+			int _h = PlayerPrefs.GetInt("0HScore_bombing_online");	
 			textStyle02_w.normal.textColor = Color.cyan;
 			GUI.Label(new Rect(290, 360, 300, 100), "<size=32>"+"[SCORE:"+(_h)+"]"+"</size>", textStyle02_w);
 			textStyle02_w.normal.textColor = Color.white;
 			
-			highScore = (int) PlayerPrefs.GetInt("0HScore_bombing");	
+			highScore = PlayerPrefs.GetInt("0HScore_bombing");	
 			textStyle02_w.normal.textColor = Color.green;
 			GUI.Label(new Rect(-30, 360, 300, 100), "<size=32>"+"[SCORE:"+(highScore)+"]"+"</size>", textStyle02_w);
 			textStyle02_w.normal.textColor = Color.white;

@@ -28,7 +28,7 @@ public class scoreTextFX : MonoBehaviour
 			color.a = Mathf.Lerp(color.a, 0, Time.deltaTime * 15);
 			color02.a = Mathf.Lerp(color02.a, 0, Time.deltaTime * 15);
 			
-			transform.position = transform.position = new Vector3(transform.position.x, transform.position.y+0.05F, transform.position.z);
+			transform.position = new Vector3(transform.position.x, transform.position.y+0.05F, transform.position.z);
 		}		
 		
 		// Removed at 2.3 seconds or as soon as the fade passes below 0.2 alpha, whichever comes

@@ -45,9 +45,8 @@ public class SmoothFollow : MonoBehaviour
         transform.position = target.position;
         // Back off distance units along the damped yaw; y is replaced below.
         transform.position = transform.position - currentRotation * Vector3.forward * distance;
-        float newHeight = currentHeight;
         Vector3 position = transform.position;
-        position.y = newHeight;
+        position.y = currentHeight;
         transform.position = position;
 
         // Always look at the target

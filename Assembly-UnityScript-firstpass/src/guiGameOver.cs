@@ -58,18 +58,18 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 	{
 		// Refreshed every frame so the screen shows the live score and the stored best without an
 		// explicit hand-off.
-		playerScore = (int)scoringScript.score;
+		playerScore = scoringScript.score;
 		if (this.gameMode == "classic")
 		{
 			// GetInt returns 0 when the key has never been saved, so a first game shows a high
 			// score of 0.
-			highScore = (int)UnityEngine.PlayerPrefs.GetInt("0HScore");
+			highScore = UnityEngine.PlayerPrefs.GetInt("0HScore");
 		}
 		else
 		{
 			if (this.gameMode == "bombing")
 			{
-				highScore = (int)UnityEngine.PlayerPrefs.GetInt("0HScore_bombing");
+				highScore = UnityEngine.PlayerPrefs.GetInt("0HScore_bombing");
 			}
 		}
 	}
@@ -85,9 +85,8 @@ public class guiGameOver : UnityEngine.MonoBehaviour
 		// Only the scale is set, so the layout fills the screen with no shift.
 		UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(UnityEngine.Vector3.zero, UnityEngine.Quaternion.identity, scale);
 		// guiAlpha drives the whole panel's opacity, so GUIFade can fade every control together.
-		float tempAlpha = guiAlpha;
 		UnityEngine.Color tempColor = UnityEngine.GUI.color;
-		tempColor.a = tempAlpha;
+		tempColor.a = guiAlpha;
 		UnityEngine.GUI.color = tempColor;
 		UnityEngine.GUI.skin = guiSkin;
 		// Writes into the shared skin asset, so the black text applies wherever this skin is used.

@@ -141,9 +141,8 @@ public class guiMainMenu : MonoBehaviour {
 		toggleMusic = GUI.Toggle(new Rect(30, 30, 42,42), toggleMusic, string.Empty);
 		
 		//FADER:
-		float alpha = guiAlpha;
 		Color col = GUI.color;
-		col.a = alpha;			
+		col.a = guiAlpha;			
 		// Every control drawn after this uses guiAlpha, which the GUIFade coroutines animate.
 		GUI.color = col;	
 		

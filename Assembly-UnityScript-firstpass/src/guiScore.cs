@@ -67,7 +67,7 @@ public class guiScore : MonoBehaviour
 				}
 				// Rolling over at 59.5 rather than 60 keeps the rounded "00" seconds from ever
 				// showing "60".
-				if (!(timerSeconds < 59.5f))
+				if (timerSeconds >= 59.5f)
 				{
 					timerSeconds = 0;
 					timerMinutes += 1;

@@ -48,18 +48,14 @@ public class scoringVars : MonoBehaviour
 		scale.x = Screen.width / originalWidth;
 		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
-		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix =
 			Matrix4x4.TRS(
 				Vector3.zero,
 				Quaternion.identity,
 				scale);
-		float num2 = guiAlpha;
 		Color color = GUI.color;
-		float a;
-		color.a = a = num2;
-		Color color2;
-		GUI.color = color2 = color;
+		color.a = guiAlpha;
+		GUI.color = color;
 		GUI.skin = guiSkin;
 		if (!gameOver)
 		{
