@@ -139,7 +139,7 @@ public static class Levels
         var sound = Engine.Prefab(name);
         sound.AddComponent<AudioSource>();
         sound.AddComponent<playRandomSound>().sounds = new[] { new AudioClip() };
-        if (lifetime > 0) sound.AddComponent<destroyTime>().cg = lifetime;
+        if (lifetime > 0) sound.AddComponent<destroyTime>().lifeTime = lifetime;
         return sound.transform;
     }
 
@@ -149,20 +149,20 @@ public static class Levels
         mine.tag = "Mine_npc";
         mine.layer = 9;
         mine.AddComponent<CircleCollider2D>().radius = 0.4f;
-        mine.AddComponent<destroyTime>().cg = 8;
+        mine.AddComponent<destroyTime>().lifeTime = 8;
         var npc = mine.AddComponent<mineNpcMain>();
         npc.velocity = new Vector3(-2, 0, 0);
         var piece = Engine.Prefab("debris");
         piece.layer = 8;
         piece.AddComponent<Rigidbody2D>();
-        piece.AddComponent<destroyTime>().cg = 2;
+        piece.AddComponent<destroyTime>().lifeTime = 2;
         var burst = Engine.Prefab("debrisBurst");
         burst.AddComponent<spawnDebris>().debris = new[] { piece, piece, piece };
-        burst.AddComponent<destroyTime>().cg = 2;
+        burst.AddComponent<destroyTime>().lifeTime = 2;
         npc.deathFX = new[] { burst.transform };
         var sprite = Engine.Prefab("explosionSprite");
         sprite.AddComponent<rotateObj>().rotationVector = new Vector3(0, 0, 180);
-        sprite.AddComponent<destroyTime>().cg = 0.5f;
+        sprite.AddComponent<destroyTime>().lifeTime = 0.5f;
         npc.explosionSpriteFX = sprite;
         npc.explosionSFX = Sound("explosionSFX", 2).gameObject;
         return mine;
@@ -173,7 +173,7 @@ public static class Levels
         var ring = Engine.Prefab("ring_" + type);
         ring.tag = "Ring";
         ring.AddComponent<CircleCollider2D>().radius = 0.5f;
-        ring.AddComponent<destroyTime>().cg = 8;
+        ring.AddComponent<destroyTime>().lifeTime = 8;
         var r = ring.AddComponent<bombingModeRing>();
         r.velocity = new Vector3(-2, 0, 0);
         r.ringType = type;

@@ -224,7 +224,7 @@ public class ComponentTests : GameTest
         Assert.NotNull(GameObject.Find("spark(Clone)"));
         var score = ScoreMain();
         var timed = Attach<destroyTime>();
-        timed.cg = 1;
+        timed.lifeTime = 1;
         timed.spawnObjectsOnStart = true;
         timed.objectsToSpawn = new[] { Engine.Prefab("flare").transform };
         Engine.Wait(0.5f);

@@ -1,7 +1,7 @@
 using UnityEngine;
 [System.Serializable]
  public class destroyTime : MonoBehaviour {
-    public float cg;
+    public float lifeTime;
     public float currentTime;
     public bool spawnObjectsOnStart;
     public Transform[] objectsToSpawn;
@@ -35,8 +35,8 @@ using UnityEngine;
                 currentTime = currentTime + Time.deltaTime;
         }
 
-        // A cg of zero or less removes the object on its first frame.
-        if (currentTime >= cg)
+        // A lifeTime of zero or less removes the object on its first frame.
+        if (currentTime >= lifeTime)
         {
             Destroy(gameObject);
         }

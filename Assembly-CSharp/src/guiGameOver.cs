@@ -347,7 +347,7 @@ public class guiGameOver : MonoBehaviour {
 		scale.y = Screen.height / originalHeight; //calculate vert scale
 	    scale.z = 1;
 	
-	    var svMat2 = GUI.matrix; //save current matrix
+	    var svMat = GUI.matrix; //save current matrix
 	
 	    // substitute matrix - only scale is altered from standard
 	    GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
@@ -964,7 +964,7 @@ public class guiGameOver : MonoBehaviour {
 		
 		
 		// Restoring the saved matrix keeps the scaling from leaking into other OnGUI callers.
-		GUI.matrix = svMat2; //restore matrix before returning
+		GUI.matrix = svMat; //restore matrix before returning
 	}
 	
 	IEnumerator Restart() {

@@ -81,8 +81,8 @@ public class guiMainMenu : MonoBehaviour
 	private bool settings_AdvancedSelected;
 		
 	private Vector3 scale;
-	private float timer1;
-	private float timer2;
+	private float fadeInTimer;
+	private float fadeOutTimer;
 	
 	private bool showUpdatingMessage;
 	private bool showLengthMessage;
@@ -210,28 +210,28 @@ public class guiMainMenu : MonoBehaviour
 		// This runs after the connectivity check above, so the rank and count reads use the
 		// previous frame's value of hasConnectivity.
 		hasConnectivity = onlineScoreSc.hasConnectivity;
-		timer1 += Time.deltaTime;
+		fadeInTimer += Time.deltaTime;
 		
 		if(fadeInButtons)
 		{
 			// Buttons slide toward x = 10 one after another, 0.05 s apart from top to bottom. Each
 			// Lerp result is cut down to an int. For example, at 550 with deltaTime 0.016, the
 			// step factor is 0.0416, so 550 becomes 527.
-			if(timer1 > 0f) 	buttonPos01 = (int) Mathf.Lerp(buttonPos01, 10, Time.deltaTime*2.6f);
-			if(timer1 > 0.05f)	buttonPos02 = (int) Mathf.Lerp(buttonPos02, 10, Time.deltaTime*2.6f);
-			if(timer1 > 0.1f)	buttonPos03 = (int) Mathf.Lerp(buttonPos03, 10, Time.deltaTime*2.6f);
-			if(timer1 > 0.15f)	buttonPos04 = (int) Mathf.Lerp(buttonPos04, 10, Time.deltaTime*2.6f);
+			if(fadeInTimer > 0f) 	buttonPos01 = (int) Mathf.Lerp(buttonPos01, 10, Time.deltaTime*2.6f);
+			if(fadeInTimer > 0.05f)	buttonPos02 = (int) Mathf.Lerp(buttonPos02, 10, Time.deltaTime*2.6f);
+			if(fadeInTimer > 0.1f)	buttonPos03 = (int) Mathf.Lerp(buttonPos03, 10, Time.deltaTime*2.6f);
+			if(fadeInTimer > 0.15f)	buttonPos04 = (int) Mathf.Lerp(buttonPos04, 10, Time.deltaTime*2.6f);
 		}
 		
 		if(fadeOutButtons)
 		{
-			timer2 += Time.deltaTime;
+			fadeOutTimer += Time.deltaTime;
 			// The fade-out runs in reverse order, so the bottom button (04) leaves first and the
 			// top button leaves last, sliding toward x = 550.
-			if(timer2 > 0.15f) 	buttonPos01 = (int) Mathf.Lerp(buttonPos01, 550, Time.deltaTime*2.6f);
-			if(timer2 > 0.1f)	buttonPos02 = (int) Mathf.Lerp(buttonPos02, 550, Time.deltaTime*2.6f);
-			if(timer2 > 0.05f)	buttonPos03 = (int) Mathf.Lerp(buttonPos03, 550, Time.deltaTime*2.6f);
-			if(timer2 > 0.0f)	buttonPos04 = (int) Mathf.Lerp(buttonPos04, 550, Time.deltaTime*2.6f);
+			if(fadeOutTimer > 0.15f) 	buttonPos01 = (int) Mathf.Lerp(buttonPos01, 550, Time.deltaTime*2.6f);
+			if(fadeOutTimer > 0.1f)	buttonPos02 = (int) Mathf.Lerp(buttonPos02, 550, Time.deltaTime*2.6f);
+			if(fadeOutTimer > 0.05f)	buttonPos03 = (int) Mathf.Lerp(buttonPos03, 550, Time.deltaTime*2.6f);
+			if(fadeOutTimer > 0.0f)	buttonPos04 = (int) Mathf.Lerp(buttonPos04, 550, Time.deltaTime*2.6f);
 		}
 		
 		
@@ -793,9 +793,9 @@ public class guiMainMenu : MonoBehaviour
 				GUI.Label(new Rect(20, 198, 500, 100), "<i><size=30>WHICH KIND OF SCORE DO YOU WANT TO RESET?</size></i>", textStyle02_b);
 			GUI.Label(new Rect(20, 200, 500, 100), "<i><size=30>WHICH KIND OF SCORE DO YOU WANT TO RESET?</size></i>", textStyle02_w);
 			
-			int _h = PlayerPrefs.GetInt("0HScore_bombing_online");	
+			int _onlineScore = PlayerPrefs.GetInt("0HScore_bombing_online");	
 			textStyle02_w.normal.textColor = Color.cyan;
-			GUI.Label(new Rect(290, 360, 300, 100), "<size=32>"+"[SCORE:"+(_h)+"]"+"</size>", textStyle02_w);
+			GUI.Label(new Rect(290, 360, 300, 100), "<size=32>"+"[SCORE:"+(_onlineScore)+"]"+"</size>", textStyle02_w);
 			textStyle02_w.normal.textColor = Color.white;
 			
 			highScore = PlayerPrefs.GetInt("0HScore_bombing");	
@@ -1165,15 +1165,15 @@ public class guiMainMenu : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Setting fadeOutButtons and zeroing timer2 starts the staggered slide-out of the buttons.
+	/// Setting fadeOutButtons and zeroing fadeOutTimer starts the staggered slide-out of the buttons.
 	/// </summary>
 	public virtual IEnumerator StartGame_bombing()
 	{
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 		
@@ -1188,8 +1188,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 		
@@ -1208,8 +1208,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = true;
 		fadeOutButtons = false;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		StartCoroutine(GUIFade(1.0f, 0.0f, 0.3f));
 		
@@ -1237,8 +1237,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 			
@@ -1263,8 +1263,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 	}
 	
 	public virtual IEnumerator About()
@@ -1272,8 +1272,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 		
@@ -1292,8 +1292,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 		
@@ -1323,8 +1323,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 		
@@ -1342,8 +1342,8 @@ public class guiMainMenu : MonoBehaviour
 		fadeInButtons = false;
 		fadeOutButtons = true;
 		
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);	
 		

@@ -25,7 +25,7 @@ public class guiMainMenu : MonoBehaviour {
 	public float originalWidth = 546.0f;  // define here the original resolution
 	public float originalHeight = 960.0f; // you used to create the GUI contents 
 	private Vector3 scale;
-	private float timer1, timer2;
+	private float fadeInTimer, fadeOutTimer;
 	
 	/// <summary>
 	/// Needs a scene object named "BLACKFADE" with a fadeInOut component, or the Find call fails.
@@ -59,27 +59,27 @@ public class guiMainMenu : MonoBehaviour {
 			}
 		}
 		
-		timer1 += Time.deltaTime;
+		fadeInTimer += Time.deltaTime;
 		
 		// The staggered thresholds slide button 01 first and 04 last. The fade-out block below
 		// uses the reverse order. Each frame a button moves 2.6*deltaTime of its remaining
 		// distance toward x = 10. The (int) cast truncates, e.g. at 60 fps 500 -> 500 - 0.043*490
 		// = 478.9 -> 478.
 		if(fadeInButtons){
-		if(timer1 > 0)buttonPos01 = (int)Mathf.Lerp(buttonPos01, 10, Time.deltaTime * 2.6f);
-		if(timer1 > 0.05f)buttonPos02 = (int)Mathf.Lerp(buttonPos02, 10, Time.deltaTime * 2.6f);
-		if(timer1 > 0.1f)buttonPos03 = (int)Mathf.Lerp(buttonPos03, 10, Time.deltaTime * 2.6f);
-		if(timer1 > 0.15f)buttonPos04 = (int)Mathf.Lerp(buttonPos04, 10, Time.deltaTime * 2.6f);
+		if(fadeInTimer > 0)buttonPos01 = (int)Mathf.Lerp(buttonPos01, 10, Time.deltaTime * 2.6f);
+		if(fadeInTimer > 0.05f)buttonPos02 = (int)Mathf.Lerp(buttonPos02, 10, Time.deltaTime * 2.6f);
+		if(fadeInTimer > 0.1f)buttonPos03 = (int)Mathf.Lerp(buttonPos03, 10, Time.deltaTime * 2.6f);
+		if(fadeInTimer > 0.15f)buttonPos04 = (int)Mathf.Lerp(buttonPos04, 10, Time.deltaTime * 2.6f);
 		}
 		
 		if(fadeOutButtons){
-			// timer2 only advances while fading out. Callers reset both timers so the stagger
+			// fadeOutTimer only advances while fading out. Callers reset both timers so the stagger
 			// restarts from zero.
-			timer2 += Time.deltaTime;
-			if(timer2 > 0.15f)buttonPos01 = (int)Mathf.Lerp(buttonPos01, 900, Time.deltaTime * 2.6f);
-			if(timer2 > 0.1f)buttonPos02 = (int)Mathf.Lerp(buttonPos02, 900, Time.deltaTime * 2.6f);
-			if(timer2 > 0.05f)buttonPos03 = (int)Mathf.Lerp(buttonPos03, 900, Time.deltaTime * 2.6f);
-			if(timer2 > 0){
+			fadeOutTimer += Time.deltaTime;
+			if(fadeOutTimer > 0.15f)buttonPos01 = (int)Mathf.Lerp(buttonPos01, 900, Time.deltaTime * 2.6f);
+			if(fadeOutTimer > 0.1f)buttonPos02 = (int)Mathf.Lerp(buttonPos02, 900, Time.deltaTime * 2.6f);
+			if(fadeOutTimer > 0.05f)buttonPos03 = (int)Mathf.Lerp(buttonPos03, 900, Time.deltaTime * 2.6f);
+			if(fadeOutTimer > 0){
 			buttonPos04 = (int)Mathf.Lerp(buttonPos04, 900, Time.deltaTime * 2.6f);
 			}
 		}
@@ -297,8 +297,8 @@ public class guiMainMenu : MonoBehaviour {
 		// changes.
 		fadeInButtons = false;
 		fadeOutButtons = true;
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);
 		StartCoroutine(fadeObj.Fade(0, 1, 0.5f));
@@ -309,8 +309,8 @@ public class guiMainMenu : MonoBehaviour {
 	public IEnumerator Exit () {
 		fadeInButtons = false;
 		fadeOutButtons = true;
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		
 		yield return new WaitForSeconds(0.3f);
 		// The same timing as level loading: the screen is part-faded when Quit is called.
@@ -322,8 +322,8 @@ public class guiMainMenu : MonoBehaviour {
 	public IEnumerator MainMenu () {
 		fadeInButtons = true;
 		fadeOutButtons = false;
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		// Fades the current section out for 0.3 s before the section flags swap, so the change
 		// happens while the GUI is invisible.
 		StartCoroutine(GUIFade (1,0,0.3f));
@@ -340,8 +340,8 @@ public class guiMainMenu : MonoBehaviour {
 	public IEnumerator About () {
 		fadeInButtons = false;
 		fadeOutButtons = true;
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		yield return new WaitForSeconds(0.3f);
 		StartCoroutine(GUIFade (1,0,0.3f));
 		yield return new WaitForSeconds(0.3f);
@@ -355,8 +355,8 @@ public class guiMainMenu : MonoBehaviour {
 	public IEnumerator OnlineScores () {
 		fadeInButtons = false;
 		fadeOutButtons = true;
-		timer1 = 0;
-		timer2 = 0;
+		fadeInTimer = 0;
+		fadeOutTimer = 0;
 		yield return new WaitForSeconds(0.3f);
 		StartCoroutine(GUIFade (1,0,0.3f));
 		yield return new WaitForSeconds(0.3f);

@@ -5,7 +5,7 @@ using UnityEngine;
 [Serializable]
 public class guiScore : MonoBehaviour
 {
-	public GUIText ed;
+	public GUIText counterText;
 	public int score;
 	public int currentScore;
 	public scoringVars scoringScript;
@@ -29,7 +29,7 @@ public class guiScore : MonoBehaviour
 		// Both lookups run once, so "scoreMain" must exist and this object must carry a GUIText
 		// when the scene starts.
 		scoringScript = (scoringVars)GameObject.Find("scoreMain").GetComponent(typeof(scoringVars));
-		ed = (GUIText)gameObject.GetComponent(typeof(GUIText));
+		counterText = (GUIText)gameObject.GetComponent(typeof(GUIText));
 	}
 
 	public virtual void Update()
@@ -41,23 +41,23 @@ public class guiScore : MonoBehaviour
 			{
 				currentScore = scoringScript.score;
 				// The "00" format pads to at least two digits: a score of 7 shows as "07".
-				ed.text = $"{currentScore:00}";
+				counterText.text = $"{currentScore:00}";
 			}
 			if (counterType == "highScore_score_classic")
 			{
 				// GetInt returns 0 when the key has never been stored.
 				score = PlayerPrefs.GetInt("0HScore");
-				ed.text = $"{score:00}";
+				counterText.text = $"{score:00}";
 			}
 			if (counterType == "highScore_score_bombing")
 			{
 				score = PlayerPrefs.GetInt("0HScore_bombing");
-				ed.text = $"{score:00}";
+				counterText.text = $"{score:00}";
 			}
 			if (counterType == "highScore_name")
 			{
 				playerName = PlayerPrefs.GetString("0HScoreName");
-				ed.text = playerName;
+				counterText.text = playerName;
 			}
 			if (counterType == "timer")
 			{
@@ -73,7 +73,7 @@ public class guiScore : MonoBehaviour
 					timerMinutes += 1;
 				}
 				// For example, 2 minutes and 5.4 seconds shows as "2:05".
-				ed.text = $"{timerMinutes:0}:{timerSeconds:00}";
+				counterText.text = $"{timerMinutes:0}:{timerSeconds:00}";
 			}
 		}
 	}
