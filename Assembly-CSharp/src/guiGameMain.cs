@@ -16,7 +16,7 @@ using UnityEngine;
 [System.Serializable]
 public class guiGameMain : MonoBehaviour 
 {
-	//-------- PUBLIC VARIABLES - B
+	//-------- PUBLIC VARIABLES
 	// - GUI main
 	// The styles for the text shown on the Game GUI - the GUI the HUD
 	public GUIStyle textStyle01_b;
@@ -48,12 +48,12 @@ public class guiGameMain : MonoBehaviour
 	/// </summary>
 	private int currentScore;
 	
-	//-------- PRIVATE VARIABLES - B
+	//-------- PRIVATE VARIABLES
 	// Must store the Vector3 scale change
 	private Vector3 scale;
 	
 	
-	//-------- METHODS - B
+	//-------- METHODS
 	public void Start () 
 	{
 		// Load the playerName from prefs
@@ -78,10 +78,10 @@ public class guiGameMain : MonoBehaviour
 	// and the texts for name of player, current score and high scores
 	public void OnGUI ()
 	{
-		// - 2.2 Set the render depth (z-depth)
+		// Set the render depth (z-depth)
 		GUI.depth = 1;
 		
-		// - 2.2.1 Scale the GUI by the current resolution with EVERY GUI OnGUI call
+		// Scale the GUI by the current resolution with EVERY GUI OnGUI call
 		scale.x = Screen.width / originalWidth; // calculate hor scale
 		scale.y = Screen.height / originalHeight; // calculate vert scale
 		scale.z = 1;
