@@ -275,7 +275,6 @@ public class guiMainMenu : MonoBehaviour
 		scale.y = Screen.height/originalHeight;
 		scale.z = 1;
 		
-		Matrix4x4 svMat = GUI.matrix;
 		// The GUI is laid out for a 546x960 reference screen and scaled to fill it, with no shift.
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		

@@ -110,19 +110,11 @@ public class guiMainMenu : MonoBehaviour {
 			scale.z	=	1;
 			
 			// Compute a target matrix: only the scale, so the content fills the screen unshifted
-			Matrix4x4 oldMatrix	=	GUI.matrix;
 			GUI.matrix		=	Matrix4x4.TRS( 
 									    Vector3.zero, 
 										Quaternion.identity, 
 										scale );
 			
-		Rect continueGroup, aboutGroup, exitGroup, levelSelectionGroup;
-		continueGroup = new Rect(Screen.width / 2 - 100, Screen.height / 2 + 50, 200, 50);
-		exitGroup = new Rect(Screen.width / 2 - 100, Screen.height / 2 + 170, 200, 50);
-		aboutGroup = new Rect(Screen.width / 2 - 100, Screen.height / 2 + 110, 200, 50);
-		
-		levelSelectionGroup = new Rect(Screen.width / 2 - 100, Screen.height / 2 + 170, 200, 50);
-		
 		GUI.skin= guiSkin;
 		
 		guiSkin.label.normal.textColor = Color.white;
