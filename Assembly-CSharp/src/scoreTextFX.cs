@@ -53,9 +53,6 @@ public class scoreTextFX : MonoBehaviour
      	MobileRescalingTransform.y = Screen.height / iphoneScreenY;
      	MobileRescalingTransform.z = 1;
 		
-     	//saving matrix
-     	Matrix4x4 SaveMatrix = GUI.matrix;
- 
      	//Compute the transformation
      	GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, MobileRescalingTransform);
 	     	
